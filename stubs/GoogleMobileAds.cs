@@ -35,7 +35,7 @@ namespace GoogleMobileAds.Api
 
     public class RewardBasedVideoAd
     {
-        public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
+        public static RewardBasedVideoAd Instance { get; private set; } = new RewardBasedVideoAd();
         bool loaded;
 
         public event EventHandler<EventArgs> OnAdLoaded;
