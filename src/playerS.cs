@@ -265,6 +265,7 @@ public class playerS : MonoBehaviour
             doubleJump = true;
             jumping = true;
             skeletonAnimation.state.SetAnimation(0, "G JUMP", false);
+            GetComponent<Rigidbody2D>().AddForce(new Vector2(0, jumpForce));
         }
     }
 
