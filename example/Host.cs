@@ -67,6 +67,8 @@ public static class Host
                 foreach (var h in first.GetComponents<IScrollHandler>()) h.OnScroll(new PointerEventData { scrollDelta = new Vector2(0f, Number(w[2])) });
                 return true;
             case "show":
+                // A name may hold spaces, such as "Mavla Arrow(Clone)".
+                first = Find(string.Join(" ", w.Skip(1)));
                 if (first == null) return false;
                 Show(first);
                 return true;
