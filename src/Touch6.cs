@@ -40,4 +40,46 @@ public class Touch6 : MonoBehaviour {
         //Release Right Arrow
         player.moveright = false;
     }
+
+    /// <summary>
+    /// Jump and attacks only raise Controls' flag; Controls.Update acts once and clears it.
+    /// </summary>
+    public void Jump() {
+
+        //Jump
+        player.jump = true;
+    }
+
+    public void Attack1() {
+
+        //Attack 1
+        player.Attack1bool = true;
+    }
+
+    public void Attack2() {
+
+        //Attack 2
+        player.Attack1boo2 = true;
+    }
+
+    public void Block() {
+
+        //Block
+        player.BlockBool = true;
+    }
+
+    /// <summary>
+    /// Duck works as a hold: true while pressed, false on release.
+    /// </summary>
+    public void DuckArrow() {
+
+        //Duck
+        player.DuckBool = true;
+    }
+
+    public void ReleaseDuckArrow() {
+
+        //Release Duck
+        player.DuckBool = false;
+    }
 }
