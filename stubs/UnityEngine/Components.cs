@@ -23,17 +23,13 @@ namespace UnityEngine
 
     public class Sprite : Object { }
 
-    /// <summary>Plays from its creation or from Play() until its duration ends, unless it loops.</summary>
+    /// <summary>Plays from its creation until its duration ends.</summary>
     public class ParticleSystem : Component
     {
         public float duration = 1f;
-        public bool loop;
         float startTime = Time.time;
-        bool stopped;
-        internal override void Cloned() { startTime = Time.time; stopped = false; }
-        public bool isPlaying => !stopped && (loop || Time.time - startTime < duration);
-        public void Play() { startTime = Time.time; stopped = false; }
-        public void Stop() => stopped = true;
+        internal override void Cloned() => startTime = Time.time;
+        public bool isPlaying => Time.time - startTime < duration;
     }
 
     public class Animation : Behaviour { }
@@ -43,12 +39,10 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
-        public AudioClip lastPlayed;
         public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; lastPlayed = clip; }
+        public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
-        public void PlayOneShot(AudioClip oneShot) { isPlaying = true; lastPlayed = oneShot; }
+        public void PlayOneShot(AudioClip oneShot) => isPlaying = true;
     }
 
     /// <summary>An orthographic camera looking along +z.</summary>

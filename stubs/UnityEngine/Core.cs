@@ -10,7 +10,9 @@ namespace UnityEngine
     public static class Time
     {
         static float scale = 1f;
-        public static float time { get; internal set; }
+        // Kept in double, as the engine does, so that long plays keep their timers exact.
+        internal static double now;
+        public static float time => (float)now;
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
         public static float fixedDeltaTime = 0.02f;

@@ -182,7 +182,7 @@ namespace UnityEngine
             catch (Exception e) { Debug.Log(e); more = false; }
             if (!more) { c.done = true; c.owner.coroutines.Remove(c); return; }
             c.resumeFrame = frame + 1;
-            c.resumeAt = c.routine.Current is WaitForSeconds w ? Time.time + w.seconds : 0f;
+            c.resumeAt = c.routine.Current is WaitForSeconds w ? Time.now + w.seconds : 0.0;
         }
 
         static IEnumerable<MonoBehaviour> Running() =>
@@ -204,7 +204,7 @@ namespace UnityEngine
             frame++;
             Time.unscaledDeltaTime = frameTime;
             Time.deltaTime = frameTime * Time.timeScale;
-            Time.time += Time.deltaTime;
+            Time.now += Time.deltaTime;
             foreach (var m in Running().ToArray())
                 if (!m.started) { m.started = true; Call(m, "Start"); }
             fixedAccumulator += Time.deltaTime;
@@ -221,14 +221,14 @@ namespace UnityEngine
             foreach (var m in SceneObjects().SelectMany(g => g.components.ToArray()).OfType<MonoBehaviour>().ToArray())
             {
                 foreach (var inv in m.invokes.ToArray())
-                    for (var i = inv; m.invokes.Contains(i) && Time.time >= i.at && !m.destroyed;)
+                    for (var i = inv; m.invokes.Contains(i) && Time.now >= i.at && !m.destroyed;)
                     {
                         m.invokes.Remove(i);
                         if (i.repeat >= 0) { i = (i.method, i.at + Math.Max(i.repeat, 0.001f), i.repeat); m.invokes.Add(i); }
                         Call(m, i.method);
                     }
                 foreach (var c in m.coroutines.ToArray())
-                    if (!c.done && frame >= c.resumeFrame && Time.time >= c.resumeAt && m.coroutines.Contains(c)) Step(c);
+                    if (!c.done && frame >= c.resumeFrame && Time.now >= c.resumeAt && m.coroutines.Contains(c)) Step(c);
             }
             while (toDestroy.Count > 0)
             {

@@ -118,7 +118,7 @@ namespace UnityEngine
     {
         internal IEnumerator routine;
         internal MonoBehaviour owner;
-        internal float resumeAt;
+        internal double resumeAt;
         internal int resumeFrame;
         internal bool done;
     }
@@ -127,13 +127,13 @@ namespace UnityEngine
     {
         internal bool awoken, started;
         internal List<Coroutine> coroutines = new List<Coroutine>();
-        internal List<(string method, float at, float repeat)> invokes = new List<(string, float, float)>();
+        internal List<(string method, double at, float repeat)> invokes = new List<(string, double, float)>();
 
         internal override void Cloned()
         {
             awoken = started = false;
             coroutines = new List<Coroutine>();
-            invokes = new List<(string, float, float)>();
+            invokes = new List<(string, double, float)>();
         }
 
         // Runs the routine up to its first yield at once, then on from the frames that follow.
@@ -147,8 +147,8 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Engine.Call(this, methodName));
 
-        public void Invoke(string methodName, float time) => invokes.Add((methodName, Time.time + time, -1f));
-        public void InvokeRepeating(string methodName, float time, float repeatRate) => invokes.Add((methodName, Time.time + time, repeatRate));
+        public void Invoke(string methodName, float time) => invokes.Add((methodName, Time.now + time, -1f));
+        public void InvokeRepeating(string methodName, float time, float repeatRate) => invokes.Add((methodName, Time.now + time, repeatRate));
         public void CancelInvoke(string methodName) => invokes.RemoveAll(i => i.method == methodName);
 
         public static void print(object message) => Debug.Log(message);

@@ -22,23 +22,21 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public float gravityScale = 1f;
-        public float mass = 1f;
         public bool simulated = true;
         public RigidbodyConstraints2D constraints;
         internal readonly HashSet<Collider2D> touching = new HashSet<Collider2D>();
 
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) =>
-            velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.fixedDeltaTime;
+            velocity += mode == ForceMode2D.Impulse ? force : force * Time.fixedDeltaTime;
     }
 
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
         public Vector2 size = new Vector2(1f, 1f);
-        public Vector2 offset;
 
         internal bool Solid => enabled && !destroyed && gameObject.activeInHierarchy;
-        internal Vector2 Center => (Vector2)transform.position + offset;
+        internal Vector2 Center => transform.position;
         internal Vector2 Half => new Vector2(size.x * Math.Abs(transform.lossyScale.x), size.y * Math.Abs(transform.lossyScale.y)) / 2f;
     }
 
@@ -90,12 +88,10 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public float mass = 1f;
         public bool isKinematic;
-        public bool useGravity = true;
 
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) =>
-            velocity += mode == ForceMode.Impulse ? force / mass : force / mass * Time.fixedDeltaTime;
+            velocity += mode == ForceMode.Impulse ? force : force * Time.fixedDeltaTime;
     }
 
     public class Collider : Component
@@ -125,7 +121,7 @@ namespace UnityEngine
         {
             foreach (var body in Object.FindObjectsOfType<Rigidbody>().Where(b => !b.isKinematic))
             {
-                if (body.useGravity) body.velocity += gravity * dt;
+                body.velocity += gravity * dt;
                 body.transform.position += body.velocity * dt;
             }
         }
