@@ -10,7 +10,6 @@ namespace Spine
     {
         public string animationName;
         public bool loop;
-        public float delay;
         public override string ToString() => animationName + (loop ? " (loop)" : "");
     }
 
@@ -33,7 +32,7 @@ namespace Spine
         // Queues it behind the track's entries; on an empty track it plays at once.
         public TrackEntry AddAnimation(int trackIndex, string animationName, bool loop, float delay)
         {
-            var entry = new TrackEntry { animationName = animationName, loop = loop, delay = delay };
+            var entry = new TrackEntry { animationName = animationName, loop = loop };
             Track(trackIndex).Add(entry);
             return entry;
         }
