@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A coin: the Player's touch adds its value to the coins picked up, and the coin disappears.
+/// A coin: the Player's touch adds its value to the coins picked up and one to the hero's crystals,
+/// and the coin disappears.
 /// </summary>
 public class CoinController : MonoBehaviour
 {
@@ -13,6 +14,7 @@ public class CoinController : MonoBehaviour
         if (other.tag == "Player")
         {
             coinCount += coinValue;
+            other.GetComponent<Controls>().crystals++;
             Destroy(gameObject);
         }
     }

@@ -106,7 +106,18 @@ public class Controls : MonoBehaviour
 
     void FixedUpdate()
     {
+        // Sets the run speed every physics step first; the arrow keys' speed and the knockback
+        // speed below then stand over it.
+        GetComponent<Rigidbody2D>().velocity = new Vector2(move * movespeed * 1, GetComponent<Rigidbody2D>().velocity.y);
+        if (Input.GetKey(KeyCode.LeftArrow))
+        {
+            rb.velocity = new Vector2(-movespeed, rb.velocity.y);
+        }
 
+        if (Input.GetKey(KeyCode.RightArrow))
+        {
+            rb.velocity = new Vector2(movespeed, rb.velocity.y);
+        }
 
         // While knockback runs the player is pushed away from its facing side with an upward speed
         // of 2.
@@ -123,9 +134,6 @@ public class Controls : MonoBehaviour
             }
         }
         onGround = Physics2D.OverlapCircle(groundCheck.position, groundCheckRadius, whatIsGround);
-        // Sets horizontal speed every physics step, overriding the knockback speed set just above
-        // and any keyboard speed from Update.
-        GetComponent<Rigidbody2D>().velocity = new Vector2(move * movespeed * 1, GetComponent<Rigidbody2D>().velocity.y);
 
    
     }
@@ -144,16 +152,6 @@ public class Controls : MonoBehaviour
             yakıtresmi.color = Color.red;
         }
         yakıtresmi.rectTransform.sizeDelta = new Vector2(yakit, 30.9f);
-        if (Input.GetKey(KeyCode.LeftArrow))
-        {
-            rb.velocity = new Vector2(-movespeed, rb.velocity.y);
-        }
-
-        if (Input.GetKey(KeyCode.RightArrow))
-        {
-            rb.velocity = new Vector2(movespeed, rb.velocity.y);
-        }
-
         if (Input.GetKey (KeyCode.Space) && onGround) {
             rb.velocity = new Vector2(rb.velocity.x, jumpheight);
         }

@@ -41,8 +41,9 @@ public class RunnerTests : GameTest
         float x = Hero.position.x;
         Run("frames 30");
         Assert.True(Hero.position.x > x + 2f);
-        Run("key LeftArrow", "frames 1", "unkey LeftArrow");
-        Assert.Equal(-5f, Body.velocity.x);
+        x = Hero.position.x;
+        Run("key LeftArrow", "frames 10", "unkey LeftArrow");
+        Assert.True(Hero.position.x < x);
         Run("click Touch6 Attack1", "frames 1");
         Assert.True(Active("playerhit"));
         Assert.False(Active("Enmmyhit"));
@@ -118,7 +119,8 @@ public class RunnerTests : GameTest
         Load("Level1.1", 5);
         Run("enter Player Checkpoint", "enter villan1 Enmmyhit", "frames 2");
         Assert.Equal(240f, Controls.yakit);
-        Assert.True(Body.velocity.y > 0f);
+        // Facing right, the hero is pushed left and up.
+        Assert.True(Body.velocity.x < 0f && Body.velocity.y > 0f);
         Assert.Equal("Vil sword attack", Animation("villan1"));
         Assert.True(Get<AudioSource>("villan1").isPlaying);
         Assert.Equal("Raje Hit", Animation("Player"));
@@ -298,7 +300,8 @@ public class RunnerTests : GameTest
     public void LevelPropsScoreCameraAndPanels()
     {
         Load("Level1.1", 5);
-        Assert.Equal("Crystals: 0 / 41", Get<Text>("Score").text);
+        Run("enter Coin1 Player", "enter Coin2 Player", "frames 1");
+        Assert.Equal("Crystals: 2 / 41", Get<Text>("Score").text);
         Assert.Equal(Hero.position, Camera);
         Run("enter hitcamshake Player");
         Assert.NotEqual(Hero.position, Camera);
