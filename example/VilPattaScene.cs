@@ -6,7 +6,8 @@ public static partial class Scenes
 {
     /// <summary>
     /// Levels Level1Final to Level30Final: the hero with Controls5 and Touch5 (keys J, L, I, K), its
-    /// enemies, the spawners, info zones, the pause, help, game-over, win and lose screens.
+    /// enemies, the spawners, info zones, the pause, help, the lose screen that a game over shows
+    /// and the win screen that the end zone shows.
     /// </summary>
     static void VilPatta()
     {
@@ -29,9 +30,10 @@ public static partial class Scenes
         var pausePage = Panel("PausePage", false);
         var helpPage = Panel("HelpPage", false);
         var helpPageLoad = Panel("HelpPageLoad");
-        var gameOver = Panel("GameOverScreen", false);
-        Panel("WinScreen", false).Add<LevelDeciderScript>();
-        Panel("LoseScreen", false).Add<LevelDeciderScript>();
+        var winScreen = Panel("WinScreen", false);
+        winScreen.Add<LevelDeciderScript>();
+        var gameOver = Panel("LoseScreen", false);
+        gameOver.Add<LevelDeciderScript>();
         var infoPanel = Panel("InfoPanel");
         var hintPanel = Panel("HintPanel");
 
@@ -95,6 +97,8 @@ public static partial class Scenes
             .Add<ObjectHitActivate>(o => { o.bling = bling; o.ObjectPanel1 = infoPanel; });
         Obj("HintZone", x: 8f, y: 1f).Add<Collider2D>(c => c.isTrigger = true).gameObject
             .Add<ObjectHitDeactivate>(o => { o.bling = bling; o.ObjectPanel1 = hintPanel; });
+        Obj("EndZone", x: 180f, y: 1f).Add<Collider2D>(c => c.isTrigger = true).gameObject
+            .Add<ObjectHitActivate>(o => { o.bling = bling; o.ObjectPanel1 = winScreen; });
     }
 
     /// <summary>An enemy at the place: its skeleton, a trigger collider and its sound.</summary>

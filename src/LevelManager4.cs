@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Health and respawn for the Controls5 hero: damage comes off healthCount, and when it runs out
-/// the hero starts again at the last checkpoint with full health.
+/// the hero starts again at the last checkpoint with full health a second later.
 /// </summary>
 public class LevelManager4 : MonoBehaviour
 {
@@ -32,7 +32,9 @@ public class LevelManager4 : MonoBehaviour
         healthCount -= damageToTake;
         if (healthCount <= 0)
         {
-            Respawn();
+            // A moment later, so that the hero comes back after an enemy's PlayerHit1 whether the
+            // enemy calls it before or after this.
+            Invoke("Respawn", 1f);
         }
         else
         {

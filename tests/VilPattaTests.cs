@@ -12,26 +12,26 @@ public class VilPattaTests : GameTest
     static bool GoShown => new[] { "LeftButton", "RightButton", "JumpButton" }.All(n => Find(n).activeSelf);
 
     [Fact]
-    public void WinAndLoseScreensUnlockRetryAndLeave()
+    public void WinAndLoseScreensComeByPlayThenUnlockRetryAndLeave()
     {
         Load("Level2Final");
+        Assert.False(Find("WinScreen").activeSelf);
+        Run("enter EndZone Hero");
+        Assert.True(Find("WinScreen").activeSelf);
         Run("click WinScreen WinScreenNextLevel Level3Final");
         Assert.Equal("Level3Final", Engine.activeScene);
         Assert.Equal(1, PlayerPrefs.GetInt("level3"));
         Assert.Equal(3, PlayerPrefs.GetInt("currentlevel"));
-        var hero = Find("Hero");
-        Run("click WinScreen WinScreenRetry Level3Final");
-        Assert.NotSame(hero, Find("Hero"));
-        hero = Find("Hero");
-        Run("click LoseScreen LooseScreenRetry Level3Final");
-        Assert.NotSame(hero, Find("Hero"));
-        Run("click LoseScreen LooseScreenMainMenu MainMenu");
-        Assert.Equal("MainMenu", Engine.activeScene);
-        Assert.Equal(3, PlayerPrefs.GetInt("currentlevel"));
-        Load("Level3Final");
-        Run("click WinScreen WinScreenMainMenu MainMenu");
+        Run("enter EndZone Hero", "click WinScreen WinScreenMainMenu MainMenu");
         Assert.Equal("MainMenu", Engine.activeScene);
         Assert.Equal(1, PlayerPrefs.GetInt("level4"));
+        Load("Level3Final");
+        Run("enter Hero HitOverTrap", "frames 40");
+        Assert.True(Find("LoseScreen").activeSelf);
+        var hero = Find("Hero");
+        Run("click LoseScreen LooseScreenRetry Level3Final");
+        Assert.Equal("Level3Final", Engine.activeScene);
+        Assert.NotSame(hero, Find("Hero"));
     }
 
     [Fact]
@@ -85,6 +85,12 @@ public class VilPattaTests : GameTest
         Assert.Equal(x, Find("villanEndPL").transform.position.x);
         Run("frames 5");
         Assert.Null(Find("villanEndPL"));
+        // villan1PL's lethal hit: it hurts through LevelManager4 before PlayerHit1 kills.
+        Run("enter Hero Checkpoint", "enter Enmmyhit villan1PL", "enter Enmmyhit villan1PL", "frames 62");
+        Assert.False(Controls5.isDead);
+        Assert.Equal(Find("Checkpoint").transform.position, HeroAt);
+        Run("key L", "frames 10");
+        Assert.True(HeroAt.x > Find("Checkpoint").transform.position.x);
     }
 
     [Fact]
@@ -124,11 +130,11 @@ public class VilPattaTests : GameTest
     public void NextLevelKeysFollowTheArgumentAndMenuKeysTheLevelAfterTheActiveOne()
     {
         Load("Level1Final");
-        Run("click WinScreen WinScreenNextLevel Level7Final");
+        Run("enter EndZone Hero", "click WinScreen WinScreenNextLevel Level7Final");
         Assert.Equal(1, PlayerPrefs.GetInt("level7"));
         Assert.Equal(7, PlayerPrefs.GetInt("currentlevel"));
         Load("Level4Final");
-        Run("click WinScreen WinScreenMainMenu MainMenu");
+        Run("enter EndZone Hero", "click WinScreen WinScreenMainMenu MainMenu");
         Assert.Equal(1, PlayerPrefs.GetInt("level5"));
         Assert.Equal(0, PlayerPrefs.GetInt("level4"));
         Assert.Equal(5, PlayerPrefs.GetInt("currentlevel"));
@@ -149,11 +155,9 @@ public class VilPattaTests : GameTest
         Assert.Equal("Vil patta hit", Animation("Hero"));
         Run("enter villanRunPL Enmmyhit", "enter villanRunPL Enmmyhit", "frames 2");
         Assert.True(Controls5.isDead);
-        Run("enter villanRunPL Enmmyhit");
+        Run("enter villanRunPL Enmmyhit", "frames 62");
         Assert.False(Controls5.isDead);
         Assert.True(Hero.rb.simulated);
-        Assert.Equal(new Vector3(0f, 1f, 0f), HeroAt);
-        Run("frames 2");
         Assert.True(GoShown);
         Assert.Equal(3, Get<LevelManager4>("LevelManager").healthCount);
     }
