@@ -76,17 +76,26 @@ public static class Host
         return false;
     }
 
-    /// <summary>A UI button's click: the public method of the object's component that has it, with the argument if given.</summary>
+    /// <summary>
+    /// A UI button's click: the public method of the object's component that has it, with the
+    /// argument if given. A hidden object can't be clicked; an exception the method throws is
+    /// logged, as the engine does.
+    /// </summary>
     public static bool Click(GameObject target, string method, string argument = null)
     {
+        if (!target.activeInHierarchy) return false;
         foreach (var c in target.GetComponents<Component>())
         {
             var m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
                 .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (argument == null ? 0 : 1));
             if (m == null) continue;
             object[] args = argument == null ? null : new[] { Convert.ChangeType(argument, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
-            var result = m.Invoke(m.IsStatic ? null : c, args);
-            if (result is IEnumerator routine && c is MonoBehaviour mb) mb.StartCoroutine(routine);
+            try
+            {
+                var result = m.Invoke(m.IsStatic ? null : c, args);
+                if (result is IEnumerator routine && c is MonoBehaviour mb) mb.StartCoroutine(routine);
+            }
+            catch (TargetInvocationException e) { Debug.Log(e.InnerException); }
             return true;
         }
         return false;

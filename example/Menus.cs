@@ -35,7 +35,8 @@ public static partial class Scenes
         var arrow2 = Panel("Arrow2");
         for (int i = 2; i <= 4; i++) Button("Pack" + i, false);
         for (int i = 2; i <= 13; i++) { Panel("LockedLevel" + i); Button("Level" + i); }
-        var buttons = Enumerable.Range(1, 15).Select(i => Button("level" + i, false)).ToArray();
+        var buttons = Enumerable.Range(1, 15).Select(i => Button("level" + i)).ToArray();
+        // LevelManagerNew only opens the worlds, so they start locked in the scene.
         var world2 = Button("World2", false);
         var world3 = Button("World3", false);
         var info = new[] { "Shivajiinfo", "BajiPrabhuinfo", "Yashwantiinfo", "Tanajiinfo", "Mavaleinfo", "Mavale2info", "Jijauinfo", "Jijau2info", "creatorinfo", "farzandinfo" }

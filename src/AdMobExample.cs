@@ -141,6 +141,15 @@ public class AdMobExample :MonoBehaviour
 			interstitial.Destroy ();
 		if(bannerView!=null)
 			bannerView.Destroy();
+		// The shared video outlives this scene, so the handlers that Start attached go with it.
+		RewardBasedVideoAd video = RewardBasedVideoAd.Instance;
+		video.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+		video.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+		video.OnAdOpening -= HandleRewardBasedVideoOpened;
+		video.OnAdStarted -= HandleRewardBasedVideoStarted;
+		video.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+		video.OnAdClosed -= HandleRewardBasedVideoClosed;
+		video.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
     }
 	
 

@@ -24,8 +24,6 @@ public abstract class GameTest : IDisposable
         Engine.quitRequested = false;
         foreach (KeyCode k in Enum.GetValues(typeof(KeyCode))) Input.Set(k, false);
         Input.Set(0, false);
-        // The ads plug-in's one rewarded video, with no handlers of an earlier test's scenes.
-        typeof(GoogleMobileAds.Api.RewardBasedVideoAd).GetProperty("Instance").SetValue(null, new GoogleMobileAds.Api.RewardBasedVideoAd());
     }
 
     /// <summary>What a new start forgets: the prefs in memory and the save state read from them.</summary>

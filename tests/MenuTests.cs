@@ -161,7 +161,9 @@ public class MenuTests : GameTest
     [Fact]
     public void RewardedVideoAddsCoinsThatOutlastTheSession()
     {
+        // Each visit to the map starts the ads script again on the one shared video.
         Load("World");
+        Run("click LevelSelect HomeGo", "click Play HomeExitPage", "frames 1", "click LevelSelect HomeGo", "click Play HomeExitPage", "frames 1");
         Run("click Ads ShowRewardVideo");
         Assert.Equal(3000, SaveManager.Instance.state.coins);
         NewStart();

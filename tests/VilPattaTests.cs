@@ -35,6 +35,18 @@ public class VilPattaTests : GameTest
     }
 
     [Fact]
+    public void HiddenObjectsCantBeClickedAndAThrowingClickIsLoggedBeforeTheNextCommand()
+    {
+        Load("Level1Final");
+        Run("click WinScreen WinScreenNextLevel Level2Final");
+        Assert.Equal("Level1Final", Engine.activeScene);
+        // No banner was asked for, so removing it throws.
+        AdMobExample.bannerView = null;
+        Run("click Hero GamePausePlay", "click Hero GamePauseStop");
+        Assert.Equal(0f, Time.timeScale);
+    }
+
+    [Fact]
     public void HeroMovesJumpsAttacksDiesRespawnsAndPauses()
     {
         Load("Level1Final", 10);
