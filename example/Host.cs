@@ -47,6 +47,8 @@ public static class Host
 
     static bool Run(string[] w)
     {
+        // The engine starts a scene's scripts before the player sees or touches anything.
+        Engine.StartNew();
         GameObject first = w.Length > 1 ? Find(w[1]) : null;
         switch (w[0])
         {

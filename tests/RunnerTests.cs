@@ -116,7 +116,8 @@ public class RunnerTests : GameTest
     [Fact]
     public void EnemiesAndHazardsBurnFuelWithKnockbackUntilTheHeroRespawnsAtTheCheckpoint()
     {
-        Load("Level1.1", 5);
+        // Typed before any frame, as a player may: the scripts have started all the same.
+        Load("Level1.1", 0);
         Run("enter Player Checkpoint", "enter villan1 Enmmyhit", "frames 2");
         Assert.Equal(240f, Controls.yakit);
         // Facing right, the hero is pushed left and up.

@@ -205,8 +205,7 @@ namespace UnityEngine
             Time.unscaledDeltaTime = frameTime;
             Time.deltaTime = frameTime * Time.timeScale;
             Time.now += Time.deltaTime;
-            foreach (var m in Running().ToArray())
-                if (!m.started) { m.started = true; Call(m, "Start"); }
+            StartNew();
             fixedAccumulator += Time.deltaTime;
             while (Time.timeScale > 0 && fixedAccumulator >= Time.fixedDeltaTime - 1e-6f)
             {
@@ -244,6 +243,13 @@ namespace UnityEngine
                 pendingAsync = null;
             }
             LoadPending();
+        }
+
+        /// <summary>Calls Start on the running scripts that have not had it: before their first frame or contact.</summary>
+        public static void StartNew()
+        {
+            foreach (var m in Running().ToArray())
+                if (!m.started) { m.started = true; Call(m, "Start"); }
         }
 
         internal static void RequestLoad(string name) => pendingScene = name;
