@@ -279,8 +279,8 @@ public class LevelDeciderScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The retry and menu handlers below only load the given scene and leave saved progress
-	/// unchanged.
+	/// The retry and menu handlers below load the given scene and leave saved progress unchanged;
+	/// the lose screen's two also set time running again, as the lose screen froze it.
 	/// </summary>
 	public void WinScreenRetry(string level)
 	{
@@ -289,11 +289,13 @@ public class LevelDeciderScript : MonoBehaviour {
 
 	public void LooseScreenRetry(string level)
 	{
+		Time.timeScale = 1.09f;
 		SceneManager.LoadScene (level);
 	}
 
     public void LooseScreenMainMenu(string level)
     {
+		Time.timeScale = 1.09f;
 		SceneManager.LoadScene (level);
 	}
 

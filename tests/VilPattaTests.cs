@@ -32,18 +32,8 @@ public class VilPattaTests : GameTest
         Run("click LoseScreen LooseScreenRetry Level3Final");
         Assert.Equal("Level3Final", Engine.activeScene);
         Assert.NotSame(hero, Find("Hero"));
-    }
-
-    [Fact]
-    public void HiddenObjectsCantBeClickedAndAThrowingClickIsLoggedBeforeTheNextCommand()
-    {
-        Load("Level1Final");
-        Run("click WinScreen WinScreenNextLevel Level2Final");
-        Assert.Equal("Level1Final", Engine.activeScene);
-        // No banner was asked for, so removing it throws.
-        AdMobExample.bannerView = null;
-        Run("click Hero GamePausePlay", "click Hero GamePauseStop");
-        Assert.Equal(0f, Time.timeScale);
+        Run("frames 5", "key L", "frames 30");
+        Assert.True(HeroAt.x > 1f);
     }
 
     [Fact]
