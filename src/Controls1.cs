@@ -76,7 +76,7 @@ public class Controls1 : MonoBehaviour
 
         if (Input.GetKey(KeyCode.LeftArrow) == true)
         {
-            rb.velocity = new Vector2(-movespeed, rb.velocity.y);
+            transform.Translate(Vector3.left * movespeed * Time.deltaTime);
         }
 
         if (Input.GetKey(KeyCode.RightArrow) == true)
@@ -152,6 +152,7 @@ public class Controls1 : MonoBehaviour
         {
             Debug.Log("Tests");   
             skeletonAnimation.state.SetAnimation(0, "hit", false);
+            skeletonAnimation.state.AddAnimation(0, "crawl", true, 0f);
 
         }
         if (colInfo.tag == "KillPlane")

@@ -99,7 +99,7 @@ public class Controls2 : MonoBehaviour
 
         if (Input.GetKey(KeyCode.LeftArrow) == true)
         {
-            rb.velocity = new Vector2(-movespeed, rb.velocity.y);
+            transform.Translate(Vector3.left * movespeed * Time.deltaTime);
         }
 
         if (Input.GetKey(KeyCode.RightArrow) == true)

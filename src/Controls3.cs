@@ -111,7 +111,7 @@ public class Controls3 : MonoBehaviour
         }
         else
         {
-            yakıtresmi.color = Color.yellow;
+            yakıtresmi.color = Color.red;
         }
         // Width follows yakit directly and height stays at 20.9. For example, yakit 500 gives a
         // 500-wide bar.
@@ -142,7 +142,7 @@ public class Controls3 : MonoBehaviour
 
         if (Input.GetKey(KeyCode.LeftArrow) == true)
         {
-            rb.velocity = new Vector2(-movespeed, rb.velocity.y);
+            transform.Translate(Vector3.left * movespeed * Time.deltaTime);
 
         }
 

@@ -126,7 +126,7 @@ public class Controls5 : MonoBehaviour
         rain.sortingOrder = 10;
         if (Input.GetKey(KeyCode.LeftArrow))
         {
-            rb.velocity = new Vector2(-movespeed, rb.velocity.y);
+            transform.Translate(Vector3.left * movespeed * Time.deltaTime);
 
         }
         if (Input.GetKey(KeyCode.RightArrow))

@@ -36,10 +36,10 @@ public class LevelManagerNew : MonoBehaviour {
 			Debug.Log("I ka value is "+i);
 			if(PlayerPrefs.HasKey("level"+i)){
 				Debug.Log("Key found at "+i+" and key is "+PlayerPrefs.GetInt("level"+i));
+				// A stored 0 is unlocked too, so every button ends up enabled.
+				PlayerPrefs.SetInt("level"+i,1);
 			}
 			else{
-				// Only missing keys are set to 1. A stored 0 stays 0, so that button remains
-				// disabled.
 				PlayerPrefs.SetInt("level"+i,1);
 				Debug.Log("Key created");
 				Debug.Log("key value for level"+i+" is "+PlayerPrefs.GetInt("level"+i));

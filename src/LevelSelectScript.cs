@@ -253,8 +253,9 @@ public class LevelSelectScript : MonoBehaviour {
 				if(PlayerPrefs.GetInt("level"+ worldIndex.ToString()+":"+levelIndex.ToString())==1){
 					
 					// GameObject.Find returns only active objects and returns null otherwise, so a
-					// lock object that is already hidden or missing throws here.
-					GameObject.Find("LockedLevel"+(i+1)).SetActive(false);
+					// lock object that is already hidden or missing is skipped.
+					GameObject lockedLevel = GameObject.Find("LockedLevel"+(i+1));
+					if(lockedLevel != null) lockedLevel.SetActive(false);
 					
 					Debug.Log("Unlocked");
 				}else{

@@ -59,9 +59,9 @@ public class SingleArrow : MonoBehaviour {
 	            }
         	}
 		}
-        // Releasing the button only fires when a drag prepared the arrow, so a plain tap elsewhere
-        // does not shoot.
-        if (Input.GetMouseButtonUp(0) && arrowPrepared){
+        // Releasing the button only fires when a drag prepared a loaded arrow, so a plain tap
+        // elsewhere, or a release before the next load, does not shoot.
+        if (Input.GetMouseButtonUp(0) && arrowPrepared && !arrowShot){
             if (stringReleaseSoundPlayed == false) {
                 GetComponent<AudioSource>().PlayOneShot(stringRelease);
                 stringReleaseSoundPlayed = true;

@@ -51,8 +51,8 @@ public class TripleArrow : MonoBehaviour {
 	            }
         	}
 		}
-        // Releasing fires only after a drag has prepared the arrows.
-        if (Input.GetMouseButtonUp(0) && arrowPrepared){
+        // Releasing fires only after a drag has prepared loaded arrows.
+        if (Input.GetMouseButtonUp(0) && arrowPrepared && !arrowShot){
             if (stringReleaseSoundPlayed == false) {
                 GetComponent<AudioSource>().PlayOneShot(stringRelease);
                 stringReleaseSoundPlayed = true;
@@ -71,9 +71,8 @@ public class TripleArrow : MonoBehaviour {
         stringPullSoundPlayed = false;
         stringReleaseSoundPlayed = false;
         arrowSwooshSoundPlayed = false;
-        // Each load uses three arrows, and the count is checked only once, so a count of 1 or 2
-        // still loads three and goes below zero.
-        if (arrows > 0) {
+        // Each load uses three arrows, so a count of 1 or 2 loads none.
+        if (arrows >= 3) {
             transform.localRotation = Quaternion.identity;
             // The rotation was just reset, so the three arrows sit at about -5, 0 and +5 degrees.
             float angleOffset = transform.localEulerAngles.z - 5;

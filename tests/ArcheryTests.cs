@@ -29,7 +29,12 @@ public class ArcheryTests : GameTest
         Assert.True(Velocity(flying.GetChild(0)).x > 0f);
         for (int i = 1; i <= 3; i++)
             Near(Along(-59.036f + 5 * (i - 2), 25f * 0.97183f), Velocity(flying.GetChild(i)));
-        Run("frames 14");
+        // A drag and release before the next load shoots nothing again.
+        Drag(88, 300);
+        Run("release", "frames 1");
+        Assert.Equal(12.5f, Velocity(flying.GetChild(0)).x, 3);
+        Assert.Equal(Along(-54.036f, 25f * 0.97183f).x, Velocity(flying.GetChild(3)).x, 3);
+        Run("frames 11");
         Assert.Equal(99, Get<SingleArrow>("SingleBow").arrows);
         Run("frames 2");
         Assert.Equal(98, Get<SingleArrow>("SingleBow").arrows);

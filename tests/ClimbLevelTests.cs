@@ -18,8 +18,10 @@ public class ClimbLevelTests : GameTest
         Assert.Equal(1f, hero.position.x, 0.05f);
         Run("click Touch ReleaseRightArrow", "frames 1");
         Assert.Equal(new[] { "right crawl", "crawl" }, Track("Hero"));
+        Run("key LeftArrow", "frames 30", "unkey LeftArrow", "frames 30");
+        Assert.Equal(0f, hero.position.x, 0.05f);
         Run("enter Hero Trap");
-        Assert.Equal(new[] { "hit" }, Track("Hero"));
+        Assert.Equal(new[] { "hit", "crawl" }, Track("Hero"));
         Run("enter Ghorpad Hero");
         Assert.True(Find("GhorpadPanel1").activeSelf);
         Assert.False(Find("WallPanel4").activeSelf);
@@ -46,7 +48,9 @@ public class ClimbLevelTests : GameTest
         Run("click Touch LeftArrow", "frames 9");
         Assert.Equal(new[] { "tana jump" }, Track("Hero"));
         Assert.Equal(-0.3f, Find("Hero").transform.position.x, 0.01f);
-        Run("click Touch ReleaseLeftArrow", "frames 1", "enter Trap Hit", "frames 1");
+        Run("click Touch ReleaseLeftArrow", "key LeftArrow", "frames 30", "unkey LeftArrow", "frames 30");
+        Assert.Equal(-1.3f, Find("Hero").transform.position.x, 0.01f);
+        Run("enter Trap Hit", "frames 1");
         Assert.Equal(new[] { "tana hit", "tana climb" }, Track("Hero"));
         Assert.Equal(2, Get<LevelManager2>("LevelManager").healthCount);
         Assert.Equal(new Vector2(-3f, 2f), Get<Rigidbody2D>("Hero").velocity);

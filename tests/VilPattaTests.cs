@@ -46,6 +46,9 @@ public class VilPattaTests : GameTest
         Run("key J", "frames 12", "unkey J", "frames 2");
         Assert.Equal(1.5f, HeroAt.x, 1);
         Assert.True(Find("Hero").transform.localScale.x > 0);
+        // The left arrow moves the hero only while it is held.
+        Run("key LeftArrow", "frames 12", "unkey LeftArrow", "frames 12");
+        Assert.Equal(0.5f, HeroAt.x, 1);
         Run("key I", "frames 20", "unkey I");
         Assert.True(HeroAt.y > 2f);
         Run("frames 120", "key K", "frames 2");
