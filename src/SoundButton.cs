@@ -10,7 +10,7 @@ public class SoundButton : MonoBehaviour
     int numberOfTouch;
     public GameObject SoundOff;
     public GameObject SoundOn;
-	float a = 1.0f;
+	float pressCooldown = 1.0f;
     // Start is called before the first frame update
     void Start()
     {
@@ -36,15 +36,15 @@ public class SoundButton : MonoBehaviour
     {
         // This is a frame-count cooldown. Starting from 1, about ten frames pass before presses
         // count.
-        if (a >= 0f)
-            a -= 0.1f;
+        if (pressCooldown >= 0f)
+            pressCooldown -= 0.1f;
     }
     public void SoundFunButton()
     {
-        // Resetting a makes the second check fail, so one press cannot toggle back.
-        if (a <=0f&&numberOfTouch ==0)
+        // Resetting pressCooldown makes the second check fail, so one press cannot toggle back.
+        if (pressCooldown <=0f&&numberOfTouch ==0)
         {
-			a=1f;
+			pressCooldown=1f;
 			numberOfTouch =1;
 
             this.gameObject.GetComponent<AudioSource>().Stop();
@@ -54,10 +54,10 @@ public class SoundButton : MonoBehaviour
             PlayerPrefs.Save();
         }
 
-        if (a <= 0f && numberOfTouch == 1)
+        if (pressCooldown <= 0f && numberOfTouch == 1)
         {
             this.gameObject.GetComponent<AudioSource>().Play();
-			a=1f;
+			pressCooldown=1f;
 			numberOfTouch =0;
             SoundOn.SetActive(true);
             SoundOff.SetActive(false);
