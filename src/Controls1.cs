@@ -38,8 +38,8 @@ public class Controls1 : MonoBehaviour
     /// the instance whose Start ran last, and stays null until then.
     /// </summary>
     public static SkeletonAnimation skeletonAnimation;
-    bool _playanim;
-    bool _playanim1;
+    bool _playanimRight;
+    bool _playanimLeft;
     public LevelManager1 theLevelManager;
 
 
@@ -96,23 +96,23 @@ public class Controls1 : MonoBehaviour
 
             // The flag makes "right crawl" start only once when the button goes down, instead of
             // restarting it on every frame.
-            if (_playanim == false)
+            if (_playanimRight == false)
             {
                 skeletonAnimation.state.SetAnimation(0, "right crawl", true);
-                _playanim = true;
+                _playanimRight = true;
             }
            
         }
         else
         {
             moveright = false;
-            if (_playanim == true)
+            if (_playanimRight == true)
             {
 
                 // AddAnimation with delay 0 queues the crawl loop after the current entry instead
                 // of cutting it off.
                 skeletonAnimation.state.AddAnimation(0, "crawl", true, 0f);
-                _playanim = false;
+                _playanimRight = false;
             }
         
         }
@@ -120,21 +120,21 @@ public class Controls1 : MonoBehaviour
         {
             transform.Translate(Vector3.left * movespeed * Time.deltaTime);
 
-            if (_playanim1 == false)
+            if (_playanimLeft == false)
             {
                 Debug.Log("duck");
                 skeletonAnimation.state.SetAnimation(0, "left crawl", true);
-                _playanim1 = true;
+                _playanimLeft = true;
             }
 
         }
         else
         {
             moveleft = false;
-            if (_playanim1 == true)
+            if (_playanimLeft == true)
             {
                 skeletonAnimation.state.AddAnimation(0, "crawl", true, 0f);
-                _playanim1 = false;
+                _playanimLeft = false;
             }
         }
     }

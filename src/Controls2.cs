@@ -39,8 +39,8 @@ public class Controls2 : MonoBehaviour
     /// Static for the static Tanagi* methods. It refers to the instance whose Start ran last.
     /// </summary>
     public static SkeletonAnimation skeletonAnimation;
-    bool _playanim;
-    bool _playanim1;
+    bool _playanimRight;
+    bool _playanimLeft;
     public LevelManager2 theLevelManager;
 
 
@@ -118,23 +118,23 @@ public class Controls2 : MonoBehaviour
             Debug.Log("duck");
 
             // Both directions use "tana jump". Each flag only makes sure it starts once per press.
-            if (_playanim == false)
+            if (_playanimRight == false)
             {
                 skeletonAnimation.state.SetAnimation(0, "tana jump", true);
-                _playanim = true;
+                _playanimRight = true;
             }
            
         }
         else
         {
             moverightTanji = false;
-            if (_playanim == true)
+            if (_playanimRight == true)
             {
 
                 // SetAnimation switches back to the climb at once rather than queueing it behind
                 // the jump.
                 skeletonAnimation.state.SetAnimation(0, "tana climb", true);
-                _playanim = false;
+                _playanimRight = false;
             }
         
         }
@@ -142,22 +142,22 @@ public class Controls2 : MonoBehaviour
         {
             transform.Translate(Vector3.left * movespeed * Time.deltaTime);
 
-            if (_playanim1 == false)
+            if (_playanimLeft == false)
             {
                 Debug.Log("duck");
                 skeletonAnimation.state.SetAnimation(0, "tana jump", true);
-                _playanim1 = true;
+                _playanimLeft = true;
             }
 
         }
         else
         {
             moveleftTanaji = false;
-            if (_playanim1 == true)
+            if (_playanimLeft == true)
             {
 
                 skeletonAnimation.state.SetAnimation(0, "tana climb", true);
-                _playanim1 = false;
+                _playanimLeft = false;
             }
         }
 

@@ -60,8 +60,8 @@ public class Controls3 : MonoBehaviour
     public GameObject actionbtn2;
 
     public static SkeletonAnimation skeletonAnimation;
-    bool _playanim;
-    bool _playanim1;
+    bool _playanimRight;
+    bool _playanimLeft;
     public LevelManager3 theLevelManager;
 
 

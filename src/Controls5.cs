@@ -41,7 +41,7 @@ public class Controls5 : MonoBehaviour
     static public bool isDead;
     public GameObject[] go;
     static public SkeletonAnimation skeletonAnimation;
-    bool _playanim, _playanim1, _playanimidle, _playAnimAttack;
+    bool _playanimRight, _playanimLeft, _playanimidle, _playAnimAttack;
     public LevelManager4 theLevelManager;
     public Button attackBtn;
     // Use this for initialization
@@ -161,12 +161,12 @@ public class Controls5 : MonoBehaviour
             Debug.Log("right");
             // The latch is set only on the ground. In the air FlipR still runs, but the run
             // animation waits.
-            if (_playanim == false)
+            if (_playanimRight == false)
             {
                 if (onGround == true)
                 {
                     skeletonAnimation.state.SetAnimation(0, "Vil patta run", true);
-                    _playanim = true;
+                    _playanimRight = true;
                 }
                 FlipR();
             }
@@ -175,23 +175,23 @@ public class Controls5 : MonoBehaviour
         else
         {
             moveright = false;
-            if (_playanim == true)
+            if (_playanimRight == true)
             {
                 // Queued rather than set, so the stand pose follows the current animation instead
                 // of cutting it.
                 skeletonAnimation.state.AddAnimation(0, "Vil patta stand", true, 0);
-                _playanim = false;
+                _playanimRight = false;
             }
         }
         if (moveleft == true)
         {
             transform.Translate(Vector3.left * movespeed * Time.deltaTime);
-            if (_playanim1 == false)
+            if (_playanimLeft == false)
             {
                 if (onGround == true)
                 {
                     skeletonAnimation.state.SetAnimation(0, "Vil patta run", true);
-                    _playanim1 = true;
+                    _playanimLeft = true;
                 }
                 FlipL();
             }
@@ -201,10 +201,10 @@ public class Controls5 : MonoBehaviour
         else
         {
             moveleft = false;
-            if (_playanim1 == true)
+            if (_playanimLeft == true)
             {
                 skeletonAnimation.state.AddAnimation(0, "Vil patta stand", true, 0);
-                _playanim1 = false;
+                _playanimLeft = false;
             }
         }
 
@@ -213,8 +213,8 @@ public class Controls5 : MonoBehaviour
     {
         yield return new WaitForSeconds(.5f);
         jump = false;
-        _playanim = false;
-        _playanim1 = false;
+        _playanimRight = false;
+        _playanimLeft = false;
     }
     IEnumerator leftrightFun()
     {
@@ -224,17 +224,17 @@ public class Controls5 : MonoBehaviour
 
     public void FlipR()
     {
-        Vector3 newPortalScale = transform.localScale;
+        Vector3 newScale = transform.localScale;
         // Negative x scale faces right. Abs keeps the size, so repeated calls give the same
         // result.
-        newPortalScale.x = Mathf.Abs(newPortalScale.x) * -1;
-        transform.localScale = newPortalScale;
+        newScale.x = Mathf.Abs(newScale.x) * -1;
+        transform.localScale = newScale;
     }
     public void FlipL()
     {
-        Vector3 newPortalScale = transform.localScale;
-        newPortalScale.x = Mathf.Abs(newPortalScale.x) * 1;
-        transform.localScale = newPortalScale;
+        Vector3 newScale = transform.localScale;
+        newScale.x = Mathf.Abs(newScale.x) * 1;
+        transform.localScale = newScale;
 
     }
     public void knockbackPlayer()

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class SingleArrow : MonoBehaviour {
 
-    Ray mouseRay1;
+    Ray mouseRay;
     RaycastHit rayHit;
     float posX;
     float posY;
@@ -116,10 +116,10 @@ public class SingleArrow : MonoBehaviour {
     }
 
     public void PrepareArrow() {
-        mouseRay1 = Camera.main.ScreenPointToRay(Input.mousePosition);
+        mouseRay = Camera.main.ScreenPointToRay(Input.mousePosition);
         // Aiming only updates while the ray hits a collider within 1000 units and the current
         // arrow is not yet shot.
-        if (Physics.Raycast(mouseRay1, out rayHit, 1000f) && !arrowShot) {
+        if (Physics.Raycast(mouseRay, out rayHit, 1000f) && !arrowShot) {
             posX = rayHit.point.x;
             posY = rayHit.point.y;
             // The direction runs from the touch point to the bow, so dragging back and down points

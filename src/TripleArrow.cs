@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class TripleArrow : MonoBehaviour {
     
-    Ray mouseRay1;
+    Ray mouseRay;
     RaycastHit rayHit;
     float posX;
     float posY;
@@ -116,8 +116,8 @@ public class TripleArrow : MonoBehaviour {
     }
 
     public void PrepareArrow() {
-        mouseRay1 = Camera.main.ScreenPointToRay(Input.mousePosition);
-        if (Physics.Raycast(mouseRay1, out rayHit, 1000f) && !arrowShot) {
+        mouseRay = Camera.main.ScreenPointToRay(Input.mousePosition);
+        if (Physics.Raycast(mouseRay, out rayHit, 1000f) && !arrowShot) {
             posX = rayHit.point.x;
             posY = rayHit.point.y;
             Vector2 dir = new Vector2(transform.position.x - posX, transform.position.y - posY);
