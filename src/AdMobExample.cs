@@ -92,8 +92,6 @@ public class AdMobExample :MonoBehaviour
 	
 	public void HandleRewardBasedVideoRewarded (object sender, Reward args)
 	{
-		string type = args.Type;
-		double amount = args.Amount;
 		// Grants a fixed 3000 coins whatever args.Amount holds. UpdateStats follows so that the
 		// shown stats match the new total.
 		TELROLIX.Data.SaveManager.Instance.state.coins += 3000; // I am directly modifying the variable. You can create your callback to do the same.

@@ -108,7 +108,7 @@ public class Controls : MonoBehaviour
     {
         // Sets the run speed every physics step first; the arrow keys' speed and the knockback
         // speed below then stand over it.
-        GetComponent<Rigidbody2D>().velocity = new Vector2(move * movespeed * 1, GetComponent<Rigidbody2D>().velocity.y);
+        GetComponent<Rigidbody2D>().velocity = new Vector2(move * movespeed, GetComponent<Rigidbody2D>().velocity.y);
         if (Input.GetKey(KeyCode.LeftArrow))
         {
             rb.velocity = new Vector2(-movespeed, rb.velocity.y);

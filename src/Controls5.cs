@@ -233,7 +233,7 @@ public class Controls5 : MonoBehaviour
     public void FlipL()
     {
         Vector3 newScale = transform.localScale;
-        newScale.x = Mathf.Abs(newScale.x) * 1;
+        newScale.x = Mathf.Abs(newScale.x);
         transform.localScale = newScale;
 
     }

@@ -149,7 +149,7 @@ public class LevelDeciderScript : MonoBehaviour {
 		
 		// The name must be read before LoadScene, because after loading the active scene is the
 		// new one.
-		string clevel = SceneManager.GetActiveScene().name.ToString();
+		string clevel = SceneManager.GetActiveScene().name;
 		Debug .Log ("clevel"+clevel);
 		// This is offset by one from WinScreenNextLevel: winning in "Level4Final" sets level5 and
 		// currentlevel to 5. Level30Final has no case, so winning the last level changes no saved

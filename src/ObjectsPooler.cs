@@ -28,7 +28,7 @@ public class ObjectsPooler : MonoBehaviour {
 
         for (int x = 0; x < pooledObjectPrefabs.Length; x++) {
             for (int i = 0; i < pooledObjectPrefabs[x].pooledAmount; i++) {
-                GameObject go = Instantiate(pooledObjectPrefabs[x].obj) as GameObject;
+                GameObject go = Instantiate(pooledObjectPrefabs[x].obj);
                 go.transform.SetParent(transform);
                 go.SetActive(false);
                 pooledObjectList.Add(go);
@@ -81,7 +81,7 @@ public class ObjectsPooler : MonoBehaviour {
             if (pooledObjectPrefabs[i].obj.name == prefabName && pooledObjectPrefabs[i].willGrow) {
                 // Objects grown here are added to the list and returned active, unlike those made
                 // in Start.
-                GameObject go = Instantiate(pooledObjectPrefabs[i].obj) as GameObject;
+                GameObject go = Instantiate(pooledObjectPrefabs[i].obj);
                 go.transform.SetParent(transform);
                 pooledObjectList.Add(go);
                 return go;

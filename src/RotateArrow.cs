@@ -38,7 +38,7 @@ public class RotateArrow : MonoBehaviour
         flying = false;
         transform.SetParent(ObjectsPooler.instance.transform);
         transform.localPosition = Vector3.zero;
-        transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+        transform.localEulerAngles = Vector3.zero;
         GetComponent<Rigidbody>().velocity = Vector3.zero;
         GetComponent<Rigidbody>().isKinematic = true;
         gameObject.SetActive(false);

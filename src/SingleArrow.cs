@@ -50,7 +50,7 @@ public class SingleArrow : MonoBehaviour {
 			// Only touches on the left half of the screen and above the bottom fifth draw the bow,
 			// leaving the rest of the screen for other controls.
 			if(Input.mousePosition.x<Screen.width*0.5){
-	            if (Input.mousePosition.y > Screen.height * 0.2f*1) {
+	            if (Input.mousePosition.y > Screen.height * 0.2f) {
 	                if (stringPullSoundPlayed == false) {
 	                    GetComponent<AudioSource>().PlayOneShot(stringPull);
 	                    stringPullSoundPlayed = true;
@@ -108,7 +108,7 @@ public class SingleArrow : MonoBehaviour {
         // in flight.
         arrow.transform.parent = ArrowManager.transform;
         arrow.GetComponent<Rigidbody>().isKinematic = false;
-        arrow.GetComponent<Rigidbody>().AddForce(Quaternion.Euler(new Vector3(transform.rotation.eulerAngles.x, transform.rotation.eulerAngles.y, transform.rotation.eulerAngles.z)) *
+        arrow.GetComponent<Rigidbody>().AddForce(Quaternion.Euler(transform.rotation.eulerAngles) *
                  new Vector3(25f * length, 0f, 0f), ForceMode.Impulse);
         arrow.GetComponent<RotateArrow>().Disable();
         arrowPrepared = false;

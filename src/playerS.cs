@@ -179,7 +179,6 @@ public class playerS : MonoBehaviour
 			MotionCheck ();
 
 		}
-		jumping = jumping;
 
 	}
 
