@@ -27,10 +27,7 @@ public class BatEndPL1 : MonoBehaviour {
             }
             StartCoroutine(Die());
             skeletonAnimation.state.SetAnimation(0, "Hit", false);
-            this.GetComponent<Collider2D>().isTrigger = false;
             // The collider is disabled so the 0.4s death cannot be triggered again.
-            this.GetComponent<Collider2D>().enabled = false;
-            this.GetComponent<Collider2D>().isTrigger = false;
             this.GetComponent<Collider2D>().enabled = false;
             // Each of these components must be present, or the null result throws.
             this.GetComponent<EnmmyMoveLeft>().enabled = false;

@@ -34,10 +34,6 @@ public class villanEndPL : MonoBehaviour
 			StartCoroutine (Die ());
 			skeletonAnimation.state.SetAnimation(0, "Vil sword hit", false);
 
-			GetComponent<Collider2D> ().isTrigger = false;
-			GetComponent<Collider2D> ().enabled = false;
-
-			GetComponent<Collider2D> ().isTrigger = false;
 			GetComponent<Collider2D> ().enabled = false;
 
 			// GetComponent returns null if a listed component is missing, so all three must be on

@@ -33,10 +33,6 @@ public class villanRunEndPL : MonoBehaviour
 		skeletonAnimation.state.SetAnimation(0, "Vil sword hit", false);
 
 
-		GetComponent<Collider2D> ().isTrigger = false;
-		GetComponent<Collider2D> ().enabled = false;
-
-		GetComponent<Collider2D> ().isTrigger = false;
 		GetComponent<Collider2D> ().enabled = false;
 
 		// Needs EnmmyMoveLeft, villanEndPL and villanbaji1PL on the same object, or these lines
